@@ -98,6 +98,7 @@ public class NotificationSystem : MonoBehaviour {
 
   private int GetCharacterNotification() {
     int totalCount = 0;
+    characterPurchasable.Clear();
     // Only character types 0 to 7 are checked.
     for(int i = 0, w = 8; i < w; i++) {
       Characters.CharacterType meType = (Characters.CharacterType) i;
@@ -152,6 +153,7 @@ public class NotificationSystem : MonoBehaviour {
 
   private int GetUpgradesNotification() {
     int total = 0;
+    upgradesPurchasable.Clear();
     // Only the first four PropType values are checked.
     for(int i = 0, j = 4; i < j; i++) {
       if(IsUpgradePurchasable((PropType) i)) {
