@@ -84,7 +84,7 @@ public class NotificationSystem : MonoBehaviour {
         break;
       case "GameoverUI":
         // The game-over screen has one combined badge for purchases and completed task sets.
-        screen.SetNotificationIcons(0, total > 0 || TaskSetCompleted ? true : false);
+        screen.SetNotificationIcons(0, total > 0 || TaskSetCompleted);
         screen.SetNotificationIcons(1, newHighScore);
         break;
     }
@@ -92,8 +92,8 @@ public class NotificationSystem : MonoBehaviour {
 
   private void GetSavedNotifications() {
     // A key that was never saved reads as 0, so the flag starts off.
-    taskSetCompleted = PlayerPrefs.GetInt("TaskSetCompleted", 0) == 0 ? false : true;
-    newHighScore = PlayerPrefs.GetInt("NewHighScore", 0) == 0 ? false : true;
+    taskSetCompleted = PlayerPrefs.GetInt("TaskSetCompleted", 0) != 0;
+    newHighScore = PlayerPrefs.GetInt("NewHighScore", 0) != 0;
   }
 
   private int GetCharacterNotification() {
