@@ -100,7 +100,7 @@ public class NotificationSystem : MonoBehaviour {
     int totalCount = 0;
     characterPurchasable.Clear();
     // Only character types 0 to 7 are checked.
-    for(int i = 0, w = 8; i < w; i++) {
+    for(int i = 0; i < 8; i++) {
       Characters.CharacterType meType = (Characters.CharacterType) i;
       if(PlayerInfo.Instance.IsCollectionComplete(meType)) {
         List<CharacterTheme> customThemes = CharacterThemes.TryGetCustomThemesForChar(meType);
@@ -155,7 +155,7 @@ public class NotificationSystem : MonoBehaviour {
     int total = 0;
     upgradesPurchasable.Clear();
     // Only the first four PropType values are checked.
-    for(int i = 0, j = 4; i < j; i++) {
+    for(int i = 0; i < 4; i++) {
       if(IsUpgradePurchasable((PropType) i)) {
         total++;
         upgradesPurchasable.Add(i);
