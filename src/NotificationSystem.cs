@@ -101,14 +101,14 @@ public class NotificationSystem : MonoBehaviour {
     characterPurchasable.Clear();
     // Only character types 0 to 7 are checked.
     for(int i = 0; i < 8; i++) {
-      Characters.CharacterType meType = (Characters.CharacterType) i;
-      if(PlayerInfo.Instance.IsCollectionComplete(meType)) {
-        List<CharacterTheme> customThemes = CharacterThemes.TryGetCustomThemesForChar(meType);
+      Characters.CharacterType characterType = (Characters.CharacterType) i;
+      if(PlayerInfo.Instance.IsCollectionComplete(characterType)) {
+        List<CharacterTheme> customThemes = CharacterThemes.TryGetCustomThemesForChar(characterType);
         if(customThemes == null) {
           continue;
         }
         for(int j = 0; j < customThemes.Count; j++) {
-          if(PlayerInfo.Instance.IsThemeUnlockedForCharacter(meType, j+1)) {
+          if(PlayerInfo.Instance.IsThemeUnlockedForCharacter(characterType, j+1)) {
             continue;
           }
           // Theme indices are stored as j+1 so that 0 can mean the base character itself.
@@ -118,7 +118,7 @@ public class NotificationSystem : MonoBehaviour {
           }
         }
       } else {
-        Characters.Model m = Characters.characterData[meType];
+        Characters.Model m = Characters.characterData[characterType];
         if(CanPurchasable(m.unlockType, m.Price)) {
           totalCount++;
           SetCharacterPurchasable(i, 0);
